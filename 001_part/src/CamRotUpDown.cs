@@ -14,8 +14,8 @@ public class CamRotUpDown : MonoBehaviour
 		{
 			// Past a limit only the movement back toward the range is allowed; localEulerAngles.x
 			// stays within 0 to 360.
-			if(!(mouseMove<0)) if(transform.localEulerAngles.x>upperLimit)return;
-			if(!(mouseMove>0)) if(transform.localEulerAngles.x<lowerLimit)return;
+			if(!(mouseMove>0)) if(transform.localEulerAngles.x>upperLimit)return;
+			if(!(mouseMove<0)) if(transform.localEulerAngles.x<lowerLimit)return;
 			Vector3 rotationAmount = new Vector3(-mouseMove, 0, 0);
 	       	transform.Rotate(rotationAmount * Time.deltaTime * speed);
 	    }

@@ -59,36 +59,13 @@ public static partial class BLSquadBehaveLibrary
 	public const int __CONTEXT_COUNT = 1;
 	
 	
-	public enum ContextType {
-		Unknown = -1,
-		Base = 0
-	}
 	public const int __DECORATOR_COUNT = 0;
 	
-	public enum DecoratorType {
-		Unknown = -1
-	}
 	
 	/// <summary>
 	/// Must equal the number of ActionType members below other than Unknown.
 	/// </summary>
 	public const int __ACTION_COUNT = 6;
 	
-	/// <summary>
-	/// The trees address these actions by the node ids 3 and 15 to 19, not by these enum values.
-	/// </summary>
-	public enum ActionType {
-		Unknown = -1,
-		/// <summary>
-		/// Later members count up from Library.ACTION_OFFSET, so inserting one here shifts the
-		/// value of every member after it.
-		/// </summary>
-		MoveToWaypoint = Library.ACTION_OFFSET,
-		HasValidPath = Library.ACTION_OFFSET + 1,
-		UpdatePath = Library.ACTION_OFFSET + 2,
-		IsTargetInRange = Library.ACTION_OFFSET + 3,
-		AttackTarget = Library.ACTION_OFFSET + 4,
-		UpdateTargetPath = Library.ACTION_OFFSET + 5
-	}
 	#endregion
 }

@@ -1,7 +1,7 @@
 using System;
 using Behave.Runtime;
 
-public class BLSquadBehaveLibrary 
+public partial class BLSquadBehaveLibrary 
 {
     public enum TreeType
     {

@@ -125,20 +125,20 @@ public class BTSquadBehaveLibraryC0T4 : Tree {
 		m_Init = init;
 		switch(id) {
 		case 3:
-			// An init forward can only finish the action early, by returning Success. Any other
-			// result falls through to the tick forwards on this same call. If none are set, it
+			// An init forward can only end the action early, by returning Failure. Any other
+			// result goes on to the tick forwards on this same call. If none are set, it
 			// goes to agent.Tick with init still true.
 			if (init) { // Check init forwards
 				if (AIFMoveToWaypoint != null) { // Tick forward
-					if (AIFMoveToWaypoint(sender, stringParameter, floatParameter, agent, data) == BehaveResult.Success) {
+					if (AIFMoveToWaypoint(sender, stringParameter, floatParameter, agent, data) == BehaveResult.Failure) {
 						activeID = -1;
-						return BehaveResult.Success;
+						return BehaveResult.Failure;
 					}
 				}
 				else if (AIFSMoveToWaypoint != null) { // Tick forward
-					if (AIFSMoveToWaypoint(sender) == BehaveResult.Success) {
+					if (AIFSMoveToWaypoint(sender) == BehaveResult.Failure) {
 						activeID = -1;
-						return BehaveResult.Success;
+						return BehaveResult.Failure;
 					}
 				}
 			}
@@ -187,9 +187,9 @@ public class BTSquadBehaveLibraryC0T4 : Tree {
 				activeID = -1;
 				return;
 			}
-			// The property setter is passed Failure as the value on reset.
+			// The property setter is passed Success as the value on reset.
 			if (ARFPMoveToWaypoint != null) { // Reset forward
-				ARFPMoveToWaypoint(BehaveResult.Failure);
+				ARFPMoveToWaypoint(BehaveResult.Success);
 				activeID = -1;
 				return;
 			}

@@ -4166,15 +4166,8 @@ public class BTSquadBehaveLibraryC1T0 : Behave.Runtime.Tree {
                         this.Reset1(agent, sender, data);
                         return Behave.Runtime.BehaveResult.Success;
                     }
-                    // When the condition succeeds, the subtree is started in the same call, so a
-                    // move order is acted on without a one-tick delay.
-                    switch(this.idx1 - 1){
-                        case 0:
-                        {
-                            return Tick1(agent, sender, data);
-                        }
-                        
-                    }
+                    // When the condition succeeds, the call returns Running and the subtree
+                    // starts on the next tick.
                     return Behave.Runtime.BehaveResult.Running;
                 }
                 case Behave.Runtime.BehaveResult.Failure: {
@@ -4230,14 +4223,7 @@ public class BTSquadBehaveLibraryC1T0 : Behave.Runtime.Tree {
                         this.Reset2(agent, sender, data);
                         return Behave.Runtime.BehaveResult.Success;
                     }
-                    // Like Tick1, a passing condition starts the subtree in the same call.
-                    switch(this.idx2 - 1){
-                        case 0:
-                        {
-                            return Tick2(agent, sender, data);
-                        }
-                        
-                    }
+                    // Like Tick1, a passing condition returns Running and the subtree starts next tick.
                     return Behave.Runtime.BehaveResult.Running;
                 }
                 case Behave.Runtime.BehaveResult.Failure: {
@@ -4286,7 +4272,7 @@ public class BTSquadBehaveLibraryC1T0 : Behave.Runtime.Tree {
 
             }
             switch (sequenceResult) {
-                // Unlike Tick1 and Tick2, a passing condition here returns Running. The subtree
+                // Like Tick1 and Tick2, a passing condition here returns Running. The subtree
                 // ref11 first runs on the next tick, and the condition is not checked again while
                 // idx3 stays at 1.
                 case Behave.Runtime.BehaveResult.Success: {

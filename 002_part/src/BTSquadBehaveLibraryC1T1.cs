@@ -226,25 +226,24 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 		switch (id)
 		{
 			case 15:
-				// An init handler returning Success finishes the action immediately without
-				// calling the tick handler. Any other init result still goes on to the tick
-				// handler in the same call.
+				// An init handler returning Failure ends the action without calling the tick
+				// handler. Any other init result goes on to the tick handler in the same call.
 				if (init)
 				{
 					if (AIFHasValidPath != null)
 					{
-						if (AIFHasValidPath(sender, stringParameter, floatParameter, agent, data) == BehaveResult.Success)
+						if (AIFHasValidPath(sender, stringParameter, floatParameter, agent, data) == BehaveResult.Failure)
 						{
 							activeID = -1;
-							return BehaveResult.Success;
+							return BehaveResult.Failure;
 						}
 					}
 					else if (AIFSHasValidPath != null)
 					{
-						if (AIFSHasValidPath(sender) == BehaveResult.Success)
+						if (AIFSHasValidPath(sender) == BehaveResult.Failure)
 						{
 							activeID = -1;
-							return BehaveResult.Success;
+							return BehaveResult.Failure;
 						}
 					}
 				}
@@ -269,25 +268,25 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 					return r;
 				}
 				// With no tick handler bound, execution breaks out to agent.Tick below. This also
-				// happens after an init handler that did not succeed.
+				// happens after an init handler that did not fail.
 				break;
 			case 16:
 				if (init)
 				{
 					if (AIFUpdatePath != null)
 					{
-						if (AIFUpdatePath(sender, stringParameter, floatParameter, agent, data) == BehaveResult.Success)
+						if (AIFUpdatePath(sender, stringParameter, floatParameter, agent, data) == BehaveResult.Failure)
 						{
 							activeID = -1;
-							return BehaveResult.Success;
+							return BehaveResult.Failure;
 						}
 					}
 					else if (AIFSUpdatePath != null)
 					{
-						if (AIFSUpdatePath(sender) == BehaveResult.Success)
+						if (AIFSUpdatePath(sender) == BehaveResult.Failure)
 						{
 							activeID = -1;
-							return BehaveResult.Success;
+							return BehaveResult.Failure;
 						}
 					}
 				}
@@ -315,18 +314,18 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 				{
 					if (AIFMoveToWaypoint != null)
 					{
-						if (AIFMoveToWaypoint(sender, stringParameter, floatParameter, agent, data) == BehaveResult.Success)
+						if (AIFMoveToWaypoint(sender, stringParameter, floatParameter, agent, data) == BehaveResult.Failure)
 						{
 							activeID = -1;
-							return BehaveResult.Success;
+							return BehaveResult.Failure;
 						}
 					}
 					else if (AIFSMoveToWaypoint != null)
 					{
-						if (AIFSMoveToWaypoint(sender) == BehaveResult.Success)
+						if (AIFSMoveToWaypoint(sender) == BehaveResult.Failure)
 						{
 							activeID = -1;
-							return BehaveResult.Success;
+							return BehaveResult.Failure;
 						}
 					}
 				}
@@ -378,8 +377,8 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 				}
 				else if (ARFPHasValidPath != null)
 				{
-					// A property-backed action is reset by writing Failure through its setter.
-					ARFPHasValidPath(BehaveResult.Failure);
+					// A property-backed action is reset by writing Success through its setter.
+					ARFPHasValidPath(BehaveResult.Success);
 					activeID = -1;
 					return;
 				}
@@ -399,7 +398,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 				}
 				else if (ARFPUpdatePath != null)
 				{
-					ARFPUpdatePath(BehaveResult.Failure);
+					ARFPUpdatePath(BehaveResult.Success);
 					activeID = -1;
 					return;
 				}
@@ -419,7 +418,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 				}
 				else if (ARFPMoveToWaypoint != null)
 				{
-					ARFPMoveToWaypoint(BehaveResult.Failure);
+					ARFPMoveToWaypoint(BehaveResult.Success);
 					activeID = -1;
 					return;
 				}
