@@ -93,7 +93,6 @@ public static class Program
 				camZoom.Update();
 			}
 		}
-		Input.Clear();
 
 		gui.OnGUI();
 		Console.WriteLine("camera " + camera.transform.position + " angles " + camera.transform.localEulerAngles);

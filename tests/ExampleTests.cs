@@ -5,18 +5,27 @@ using Xunit;
 /// <summary>The example's two commands, as a person starts them.</summary>
 public class ExampleTests
 {
-	private static string[] Start(out int exitCode, params string[] args)
+	/// <summary>What the call writes to standard output.</summary>
+	internal static string Output(Action run)
 	{
 		TextWriter output = Console.Out;
 		var screen = new StringWriter();
 		Console.SetOut(screen);
 		try {
-			exitCode = Program.Main(args);
+			run();
 		}
 		finally {
 			Console.SetOut(output);
 		}
-		return screen.ToString().TrimEnd().Split(Environment.NewLine);
+		return screen.ToString();
+	}
+
+	private static string[] Start(out int exitCode, params string[] args)
+	{
+		int code = 0;
+		string[] lines = Output(() => code = Program.Main(args)).TrimEnd().Split(Environment.NewLine);
+		exitCode = code;
+		return lines;
 	}
 
 	[Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -118,17 +117,7 @@ public class SceneTests
 	public void Gui_draws_its_two_labels()
 	{
 		var gui = Camera<Gui>(-20, 45);
-		TextWriter output = Console.Out;
-		var screen = new StringWriter();
-		Console.SetOut(screen);
-		try {
-			gui.OnGUI();
-		}
-		finally {
-			Console.SetOut(output);
-		}
-
-		string[] lines = screen.ToString().Split(Environment.NewLine);
+		string[] lines = ExampleTests.Output(gui.OnGUI).Split(Environment.NewLine);
 		Assert.Equal("WASD to move the camera", lines[0]);
 		Assert.StartsWith("Note: My game is a turn-based strategy game", lines[3]);
 	}
