@@ -193,6 +193,22 @@ public class SceneTests
 		Assert.Equal(new Vector3(5, 0, 5).ToString(), enemy.transform.position.ToString());
 	}
 
+	[Fact]
+	public void SimpleEnemyAI_told_not_to_move_while_walking_stops()
+	{
+		var enemy = Body<SimpleEnemyAI>(5, 5);
+		for (int i = 0; i < 10; i++) {
+			enemy.FixedUpdate();
+		}
+		enemy.move = false;
+		enemy.FixedUpdate();
+		Vector3 stopped = enemy.transform.position;
+		enemy.FixedUpdate();
+
+		Assert.False(enemy.IsMoving());
+		Assert.Equal(stopped.ToString(), enemy.transform.position.ToString());
+	}
+
 	private static float Distance(Vector3 a, Vector3 b)
 	{
 		return MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.z - b.z) * (a.z - b.z));

@@ -31,6 +31,7 @@ public class SimpleEnemyAI : MonoBehaviour
 				moveDirection = transform.TransformDirection(moveDirection);
 				moveDirection *= speed;
 			}
+			else moveDirection = Vector3.zero;
 		}
 		// Gravity accumulates while airborne because moveDirection is reused; it only resets when
 		// grounded.

@@ -63,7 +63,7 @@ public static partial class BLSquadBehaveLibrary
 	
 	
 	/// <summary>
-	/// Must equal the number of ActionType members below other than Unknown.
+	/// Must equal the number of actions in the list above.
 	/// </summary>
 	public const int __ACTION_COUNT = 6;
 	
