@@ -1,5 +1,5 @@
 // Stand-in for the Behave runtime: a small working replacement, written from the calls of the
-// generated trees in 002_part/src, with only the members they use. The trees carry all the
+// generated trees in Game/, with only the members they use. The trees carry all the
 // behaviour; this gives them their base class, their forward delegates and the runtime's clock and
 // error log.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: a plain replacement, written from the calls of the scene scripts
-// in 001_part/src, that lets them build and run here. It holds only the members those scripts use,
+// in Game/, that lets them build and run here. It holds only the members those scripts use,
 // plus what a host (the example, a test) needs to build a scene and feed the input.
 using System;
 using System.Collections.Generic;
