@@ -352,64 +352,63 @@ public class BTSquadBehaveLibraryC0T4 : Tree {
 		if (Reset == null || Reset.ReturnType != typeof(void)) {
 			Reset = null;
 		}
-		bool typeInit = false;
-		bool typeShortTick = false;
-		bool typeShortReset = false;
-		bool typeShortSetter = false;
-		bool typeShortGetter = false;
+		bool initIsShort = false;
+		bool tickIsProperty = false;
+		bool resetIsProperty = false;
+		bool resetIsShort = false;
+		bool tickIsShort = false;
 		// Fall back to methods with the short signature
 		if (Initiate == null) {
 			Initiate = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, new Type[] {typeof(Tree)}, (ParameterModifier[]) null);
 			if (Initiate == null || Initiate.ReturnType != typeof(BehaveResult)) {
 				Initiate = null;
 			}
-			// typeInit records that the short init form was found. If it stays false, a non-null
+			// initIsShort records that the short init form was found. If it stays false, a non-null
 			// Initiate is the long form.
-			typeInit = Initiate != null;
+			initIsShort = Initiate != null;
 		}
 		if (Tick == null) {
 			Tick = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, new Type[] {typeof(Tree)}, (ParameterModifier[]) null);
 			if (Tick == null || Tick.ReturnType != typeof(BehaveResult)) {
 				Tick = null;
 			}
-			// typeShortGetter marks a short tick method. typeShortTick marks the property getter.
-			typeShortGetter = Tick != null;
+			tickIsShort = Tick != null;
 		}
 		if (Reset == null) {
 			Reset = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, new Type[] {typeof(Tree)}, (ParameterModifier[]) null);
 			if (Reset == null || Reset.ReturnType != typeof(void)) {
 				Reset = null;
 			}
-			typeShortSetter = Reset != null;
+			resetIsShort = Reset != null;
 		}
 		// Fetch property, use it where methods are missing
 		PropertyInfo property = type.GetProperty("MoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, typeof(BehaveResult), new Type[] {}, (ParameterModifier[]) null);
 		if (property != null) {
 			if (Tick == null) {
 				Tick = property.GetGetMethod();
-				typeShortTick = true;
+				tickIsProperty = true;
 			}
 			if (Reset == null) {
 				Reset = property.GetSetMethod();
-				typeShortReset = true;
+				resetIsProperty = true;
 			}
 		}
 		// Register Methods
 		if (Initiate != null) {
-			if (typeInit) {
+			if (initIsShort) {
 				SetInitForward(3, (TickForwardShort) Delegate.CreateDelegate(typeof(TickForwardShort), target, Initiate));
 			}
 			else {
 				SetInitForward(3, (TickForward) Delegate.CreateDelegate(typeof(TickForward), target, Initiate));
 			}
 		}
-		// The property check is made first because typeShortTick is set only after both method
+		// The property check is made first because tickIsProperty is set only after both method
 		// forms were missing.
 		if (Tick != null) {
-			if (typeShortTick) {
+			if (tickIsProperty) {
 				SetTickForward(3, (TickForwardProperty) Delegate.CreateDelegate(typeof(TickForwardProperty), target, Tick));	
 			}
-			else if (typeShortGetter) {
+			else if (tickIsShort) {
 				SetTickForward(3, (TickForwardShort) Delegate.CreateDelegate(typeof(TickForwardShort), target, Tick));
 			}
 			else {
@@ -417,10 +416,10 @@ public class BTSquadBehaveLibraryC0T4 : Tree {
 			}
 		}
 		if (Reset != null) {
-			if (typeShortReset) {
+			if (resetIsProperty) {
 				SetResetForward(3, (ResetForwardProperty) Delegate.CreateDelegate(typeof(ResetForwardProperty), target, Reset));
 			}
-			else if (typeShortSetter) {
+			else if (resetIsShort) {
 				SetResetForward(3, (ResetForwardShort) Delegate.CreateDelegate(typeof(ResetForwardShort), target, Reset));
 			}
 			else {
