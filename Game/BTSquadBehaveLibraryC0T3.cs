@@ -751,19 +751,19 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 		if (target != null)
 		{
 			Type type = target.GetType();
-			MethodInfo tickDelegateMethod = null;
+			MethodInfo initDelegateMethod = null;
 			MethodInfo forwardDelegateMethod = null;
 			MethodInfo resetDelegateMethod = null;
-			bool tickDelegateMethodCasted = false;
+			bool initDelegateMethodCasted = false;
 			bool forwardDelegateMethodCasted = false;
 			bool resetDelegateMethodCasted = false;
 			bool forwardDelegateMethodProperty = false;
 			bool resetDelegateMethodProperty = false;
 			// First look for the full signature (Tree, string, float, IAgent, object). A method
 			// with that name but a different return type is treated as not found.
-			tickDelegateMethod = type.GetMethod("InitIsEnemyNearbyAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
-			if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-				tickDelegateMethod = null;
+			initDelegateMethod = type.GetMethod("InitIsEnemyNearbyAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
+			if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+				initDelegateMethod = null;
 			forwardDelegateMethod = type.GetMethod("TickIsEnemyNearbyAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
 			if (forwardDelegateMethod != null && forwardDelegateMethod.ReturnType != typeof(BehaveResult))
 				forwardDelegateMethod = null;
@@ -773,12 +773,12 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 			// Fall back to a single Tree parameter. The Casted flag records that the short
 			// delegate type must be used, because CreateDelegate fails if the delegate type does
 			// not match the method.
-			if (tickDelegateMethod == null)
+			if (initDelegateMethod == null)
 			{
-				tickDelegateMethod = type.GetMethod("InitIsEnemyNearbyAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-				if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-					tickDelegateMethod = null;
-				tickDelegateMethodCasted = tickDelegateMethod != null;
+				initDelegateMethod = type.GetMethod("InitIsEnemyNearbyAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+				if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+					initDelegateMethod = null;
+				initDelegateMethodCasted = initDelegateMethod != null;
 			}
 			if (forwardDelegateMethod == null)
 			{
@@ -813,12 +813,12 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 			}
 			// These setter calls replace only the slots found. A slot with no matching member
 			// keeps whatever was bound before.
-			if (tickDelegateMethod != null)
+			if (initDelegateMethod != null)
 			{
-				if (tickDelegateMethodCasted)
-					SetInitForward(1, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, tickDelegateMethod));
+				if (initDelegateMethodCasted)
+					SetInitForward(1, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, initDelegateMethod));
 				else
-					SetInitForward(1, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, tickDelegateMethod));
+					SetInitForward(1, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, initDelegateMethod));
 			}
 			if (forwardDelegateMethod != null)
 			{
@@ -841,26 +841,26 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 			// The flags must be cleared before the next action is probed. Otherwise a short or
 			// property form found for the previous action would make CreateDelegate use the wrong
 			// delegate type.
-			tickDelegateMethodCasted = false;
+			initDelegateMethodCasted = false;
 			forwardDelegateMethodCasted = false;
 			resetDelegateMethodCasted = false;
 			forwardDelegateMethodProperty = false;
 			resetDelegateMethodProperty = false;
-			tickDelegateMethod = type.GetMethod("InitUpdateWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
-			if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-				tickDelegateMethod = null;
+			initDelegateMethod = type.GetMethod("InitUpdateWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
+			if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+				initDelegateMethod = null;
 			forwardDelegateMethod = type.GetMethod("TickUpdateWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
 			if (forwardDelegateMethod != null && forwardDelegateMethod.ReturnType != typeof(BehaveResult))
 				forwardDelegateMethod = null;
 			resetDelegateMethod = type.GetMethod("ResetUpdateWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
 			if (resetDelegateMethod != null && resetDelegateMethod.ReturnType != typeof(void))
 				resetDelegateMethod = null;
-			if (tickDelegateMethod == null)
+			if (initDelegateMethod == null)
 			{
-				tickDelegateMethod = type.GetMethod("InitUpdateWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-				if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-					tickDelegateMethod = null;
-				tickDelegateMethodCasted = tickDelegateMethod != null;
+				initDelegateMethod = type.GetMethod("InitUpdateWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+				if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+					initDelegateMethod = null;
+				initDelegateMethodCasted = initDelegateMethod != null;
 			}
 			if (forwardDelegateMethod == null)
 			{
@@ -890,12 +890,12 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 					resetDelegateMethodProperty = true;
 				}
 			}
-			if (tickDelegateMethod != null)
+			if (initDelegateMethod != null)
 			{
-				if (tickDelegateMethodCasted)
-					SetInitForward(2, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, tickDelegateMethod));
+				if (initDelegateMethodCasted)
+					SetInitForward(2, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, initDelegateMethod));
 				else
-					SetInitForward(2, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, tickDelegateMethod));
+					SetInitForward(2, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, initDelegateMethod));
 			}
 			if (forwardDelegateMethod != null)
 			{
@@ -915,26 +915,26 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 				else
 					SetResetForward(2, (ResetForward)Delegate.CreateDelegate(typeof(ResetForward), target, resetDelegateMethod));
 			}
-			tickDelegateMethodCasted = false;
+			initDelegateMethodCasted = false;
 			forwardDelegateMethodCasted = false;
 			resetDelegateMethodCasted = false;
 			forwardDelegateMethodProperty = false;
 			resetDelegateMethodProperty = false;
-			tickDelegateMethod = type.GetMethod("InitReportSuccessAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
-			if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-				tickDelegateMethod = null;
+			initDelegateMethod = type.GetMethod("InitReportSuccessAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
+			if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+				initDelegateMethod = null;
 			forwardDelegateMethod = type.GetMethod("TickReportSuccessAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
 			if (forwardDelegateMethod != null && forwardDelegateMethod.ReturnType != typeof(BehaveResult))
 				forwardDelegateMethod = null;
 			resetDelegateMethod = type.GetMethod("ResetReportSuccessAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
 			if (resetDelegateMethod != null && resetDelegateMethod.ReturnType != typeof(void))
 				resetDelegateMethod = null;
-			if (tickDelegateMethod == null)
+			if (initDelegateMethod == null)
 			{
-				tickDelegateMethod = type.GetMethod("InitReportSuccessAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-				if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-					tickDelegateMethod = null;
-				tickDelegateMethodCasted = tickDelegateMethod != null;
+				initDelegateMethod = type.GetMethod("InitReportSuccessAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+				if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+					initDelegateMethod = null;
+				initDelegateMethodCasted = initDelegateMethod != null;
 			}
 			if (forwardDelegateMethod == null)
 			{
@@ -964,12 +964,12 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 					resetDelegateMethodProperty = true;
 				}
 			}
-			if (tickDelegateMethod != null)
+			if (initDelegateMethod != null)
 			{
-				if (tickDelegateMethodCasted)
-					SetInitForward(4, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, tickDelegateMethod));
+				if (initDelegateMethodCasted)
+					SetInitForward(4, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, initDelegateMethod));
 				else
-					SetInitForward(4, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, tickDelegateMethod));
+					SetInitForward(4, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, initDelegateMethod));
 			}
 			if (forwardDelegateMethod != null)
 			{
@@ -989,26 +989,26 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 				else
 					SetResetForward(4, (ResetForward)Delegate.CreateDelegate(typeof(ResetForward), target, resetDelegateMethod));
 			}
-			tickDelegateMethodCasted = false;
+			initDelegateMethodCasted = false;
 			forwardDelegateMethodCasted = false;
 			resetDelegateMethodCasted = false;
 			forwardDelegateMethodProperty = false;
 			resetDelegateMethodProperty = false;
-			tickDelegateMethod = type.GetMethod("InitGeneralAttackAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
-			if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-				tickDelegateMethod = null;
+			initDelegateMethod = type.GetMethod("InitGeneralAttackAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
+			if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+				initDelegateMethod = null;
 			forwardDelegateMethod = type.GetMethod("TickGeneralAttackAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
 			if (forwardDelegateMethod != null && forwardDelegateMethod.ReturnType != typeof(BehaveResult))
 				forwardDelegateMethod = null;
 			resetDelegateMethod = type.GetMethod("ResetGeneralAttackAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
 			if (resetDelegateMethod != null && resetDelegateMethod.ReturnType != typeof(void))
 				resetDelegateMethod = null;
-			if (tickDelegateMethod == null)
+			if (initDelegateMethod == null)
 			{
-				tickDelegateMethod = type.GetMethod("InitGeneralAttackAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-				if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-					tickDelegateMethod = null;
-				tickDelegateMethodCasted = tickDelegateMethod != null;
+				initDelegateMethod = type.GetMethod("InitGeneralAttackAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+				if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+					initDelegateMethod = null;
+				initDelegateMethodCasted = initDelegateMethod != null;
 			}
 			if (forwardDelegateMethod == null)
 			{
@@ -1038,12 +1038,12 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 					resetDelegateMethodProperty = true;
 				}
 			}
-			if (tickDelegateMethod != null)
+			if (initDelegateMethod != null)
 			{
-				if (tickDelegateMethodCasted)
-					SetInitForward(5, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, tickDelegateMethod));
+				if (initDelegateMethodCasted)
+					SetInitForward(5, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, initDelegateMethod));
 				else
-					SetInitForward(5, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, tickDelegateMethod));
+					SetInitForward(5, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, initDelegateMethod));
 			}
 			if (forwardDelegateMethod != null)
 			{
@@ -1063,26 +1063,26 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 				else
 					SetResetForward(5, (ResetForward)Delegate.CreateDelegate(typeof(ResetForward), target, resetDelegateMethod));
 			}
-			tickDelegateMethodCasted = false;
+			initDelegateMethodCasted = false;
 			forwardDelegateMethodCasted = false;
 			resetDelegateMethodCasted = false;
 			forwardDelegateMethodProperty = false;
 			resetDelegateMethodProperty = false;
-			tickDelegateMethod = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
-			if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-				tickDelegateMethod = null;
+			initDelegateMethod = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
+			if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+				initDelegateMethod = null;
 			forwardDelegateMethod = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
 			if (forwardDelegateMethod != null && forwardDelegateMethod.ReturnType != typeof(BehaveResult))
 				forwardDelegateMethod = null;
 			resetDelegateMethod = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(String), typeof(float), typeof(IAgent), typeof(object) }, null);
 			if (resetDelegateMethod != null && resetDelegateMethod.ReturnType != typeof(void))
 				resetDelegateMethod = null;
-			if (tickDelegateMethod == null)
+			if (initDelegateMethod == null)
 			{
-				tickDelegateMethod = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-				if (tickDelegateMethod != null && tickDelegateMethod.ReturnType != typeof(BehaveResult))
-					tickDelegateMethod = null;
-				tickDelegateMethodCasted = tickDelegateMethod != null;
+				initDelegateMethod = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+				if (initDelegateMethod != null && initDelegateMethod.ReturnType != typeof(BehaveResult))
+					initDelegateMethod = null;
+				initDelegateMethodCasted = initDelegateMethod != null;
 			}
 			if (forwardDelegateMethod == null)
 			{
@@ -1112,12 +1112,12 @@ public class BTSquadBehaveLibraryC0T3 : Tree
 					resetDelegateMethodProperty = true;
 				}
 			}
-			if (tickDelegateMethod != null)
+			if (initDelegateMethod != null)
 			{
-				if (tickDelegateMethodCasted)
-					SetInitForward(3, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, tickDelegateMethod));
+				if (initDelegateMethodCasted)
+					SetInitForward(3, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, initDelegateMethod));
 				else
-					SetInitForward(3, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, tickDelegateMethod));
+					SetInitForward(3, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, initDelegateMethod));
 			}
 			if (forwardDelegateMethod != null)
 			{
