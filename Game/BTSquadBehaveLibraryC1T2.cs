@@ -519,7 +519,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     System.Type targetType = target.GetType();
     System.Reflection.MethodInfo init, tick, reset;
     System.Reflection.PropertyInfo prop;
-    bool isS, isP, isP2, isP3, isP4;
+    bool initIsShort, tickIsShort, resetIsShort, tickIsProperty, resetIsProperty;
     init = targetType.GetMethod("InitEnemyInRangeAction", 
       System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, 
       null, 
@@ -538,11 +538,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
       new System.Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) },
       null);
     if (reset == null || reset.ReturnType != typeof(void)) { reset = null; }
-    isS = false;
-    isP = false;
-    isP2 = false;
-    isP3 = false;
-    isP4 = false;
+    initIsShort = false;
+    tickIsShort = false;
+    resetIsShort = false;
+    tickIsProperty = false;
+    resetIsProperty = false;
     if (init == null)
     {
       init = targetType.GetMethod("InitEnemyInRangeAction", 
@@ -551,7 +551,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (init == null || init.ReturnType != typeof(BehaveResult)) { init = null; }
-      isS = init != null;
+      initIsShort = init != null;
     }
     if (tick == null)
     {
@@ -561,7 +561,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (tick == null || tick.ReturnType != typeof(BehaveResult)) { tick = null; }
-      isP = tick != null;
+      tickIsShort = tick != null;
     }
     if (reset == null)
     {
@@ -571,7 +571,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (reset == null || reset.ReturnType != typeof(void)) { reset = null; }
-      isP2 = reset != null;
+      resetIsShort = reset != null;
     }
     // This matches only a non-indexed property whose type is BehaveResult.
     prop = targetType.GetProperty("EnemyInRangeAction", 
@@ -584,14 +584,14 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     {
       // The property only fills gaps. A Tick or Reset method of either signature takes precedence
       // over the getter or setter.
-      if (tick == null) { tick = prop.GetGetMethod(); isP3 = true; }
+      if (tick == null) { tick = prop.GetGetMethod(); tickIsProperty = true; }
       // GetSetMethod returns null when the property has no public setter. Reset then stays unbound
-      // even though isP4 is set.
-      if (reset == null) { reset = prop.GetSetMethod(); isP4 = true; }
+      // even though resetIsProperty is set.
+      if (reset == null) { reset = prop.GetSetMethod(); resetIsProperty = true; }
     }
     if (init != null)
     {
-      if (isS)
+      if (initIsShort)
       {
         SetInitForward(20, System.Delegate.CreateDelegate(typeof(TickForwardShort), target, init) as TickForwardShort);
       }
@@ -602,11 +602,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     }
     if (tick != null)
     {
-      if (isP3)
+      if (tickIsProperty)
       {
         SetTickForward(20, System.Delegate.CreateDelegate(typeof(TickForwardProperty), target, tick) as TickForwardProperty);
       }
-      else if (isP)
+      else if (tickIsShort)
       {
         SetTickForward(20, System.Delegate.CreateDelegate(typeof(TickForwardShort), target, tick) as TickForwardShort);
       }
@@ -617,11 +617,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     }
     if (reset != null)
     {
-      if (isP4)
+      if (resetIsProperty)
       {
         SetResetForward(20, System.Delegate.CreateDelegate(typeof(ResetForwardProperty), target, reset) as ResetForwardProperty);
       }
-      else if (isP2)
+      else if (resetIsShort)
       {
         SetResetForward(20, System.Delegate.CreateDelegate(typeof(ResetForwardShort), target, reset) as ResetForwardShort);
       }
@@ -632,11 +632,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     }
     // The form flags must be cleared for each action. Otherwise a short or property match from the
     // previous action would choose the wrong delegate type here.
-    isS = false;
-    isP = false;
-    isP2 = false;
-    isP3 = false;
-    isP4 = false;
+    initIsShort = false;
+    tickIsShort = false;
+    resetIsShort = false;
+    tickIsProperty = false;
+    resetIsProperty = false;
     init = targetType.GetMethod("InitAttackEnemyAction", 
       System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, 
       null, 
@@ -663,7 +663,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (init == null || init.ReturnType != typeof(BehaveResult)) { init = null; }
-      isS = init != null;
+      initIsShort = init != null;
     }
     if (tick == null)
     {
@@ -673,7 +673,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (tick == null || tick.ReturnType != typeof(BehaveResult)) { tick = null; }
-      isP = tick != null;
+      tickIsShort = tick != null;
     }
     if (reset == null)
     {
@@ -683,7 +683,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (reset == null || reset.ReturnType != typeof(void)) { reset = null; }
-      isP2 = reset != null;
+      resetIsShort = reset != null;
     }
     prop = targetType.GetProperty("AttackEnemyAction", 
       System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, 
@@ -693,12 +693,12 @@ public class BTSquadBehaveLibraryC1T2 : Tree
       null);
     if (prop != null)
     {
-      if (tick == null) { tick = prop.GetGetMethod(); isP3 = true; }
-      if (reset == null) { reset = prop.GetSetMethod(); isP4 = true; }
+      if (tick == null) { tick = prop.GetGetMethod(); tickIsProperty = true; }
+      if (reset == null) { reset = prop.GetSetMethod(); resetIsProperty = true; }
     }
     if (init != null)
     {
-      if (isS)
+      if (initIsShort)
       {
         SetInitForward(21, System.Delegate.CreateDelegate(typeof(TickForwardShort), target, init) as TickForwardShort);
       }
@@ -709,11 +709,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     }
     if (tick != null)
     {
-      if (isP3)
+      if (tickIsProperty)
       {
         SetTickForward(21, System.Delegate.CreateDelegate(typeof(TickForwardProperty), target, tick) as TickForwardProperty);
       }
-      else if (isP)
+      else if (tickIsShort)
       {
         SetTickForward(21, System.Delegate.CreateDelegate(typeof(TickForwardShort), target, tick) as TickForwardShort);
       }
@@ -724,11 +724,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     }
     if (reset != null)
     {
-      if (isP4)
+      if (resetIsProperty)
       {
         SetResetForward(21, System.Delegate.CreateDelegate(typeof(ResetForwardProperty), target, reset) as ResetForwardProperty);
       }
-      else if (isP2)
+      else if (resetIsShort)
       {
         SetResetForward(21, System.Delegate.CreateDelegate(typeof(ResetForwardShort), target, reset) as ResetForwardShort);
       }
@@ -737,11 +737,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         SetResetForward(21, System.Delegate.CreateDelegate(typeof(ResetForward), target, reset) as ResetForward);
       }
     }
-    isS = false;
-    isP = false;
-    isP2 = false;
-    isP3 = false;
-    isP4 = false;
+    initIsShort = false;
+    tickIsShort = false;
+    resetIsShort = false;
+    tickIsProperty = false;
+    resetIsProperty = false;
     init = targetType.GetMethod("InitIsEnemyNearbyAction", 
       System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, 
       null, 
@@ -768,7 +768,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (init == null || init.ReturnType != typeof(BehaveResult)) { init = null; }
-      isS = init != null;
+      initIsShort = init != null;
     }
     if (tick == null)
     {
@@ -778,7 +778,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (tick == null || tick.ReturnType != typeof(BehaveResult)) { tick = null; }
-      isP = tick != null;
+      tickIsShort = tick != null;
     }
     if (reset == null)
     {
@@ -788,7 +788,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (reset == null || reset.ReturnType != typeof(void)) { reset = null; }
-      isP2 = reset != null;
+      resetIsShort = reset != null;
     }
     prop = targetType.GetProperty("IsEnemyNearbyAction", 
       System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, 
@@ -798,12 +798,12 @@ public class BTSquadBehaveLibraryC1T2 : Tree
       null);
     if (prop != null)
     {
-      if (tick == null) { tick = prop.GetGetMethod(); isP3 = true; }
-      if (reset == null) { reset = prop.GetSetMethod(); isP4 = true; }
+      if (tick == null) { tick = prop.GetGetMethod(); tickIsProperty = true; }
+      if (reset == null) { reset = prop.GetSetMethod(); resetIsProperty = true; }
     }
     if (init != null)
     {
-      if (isS)
+      if (initIsShort)
       {
         SetInitForward(1, System.Delegate.CreateDelegate(typeof(TickForwardShort), target, init) as TickForwardShort);
       }
@@ -814,11 +814,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     }
     if (tick != null)
     {
-      if (isP3)
+      if (tickIsProperty)
       {
         SetTickForward(1, System.Delegate.CreateDelegate(typeof(TickForwardProperty), target, tick) as TickForwardProperty);
       }
-      else if (isP)
+      else if (tickIsShort)
       {
         SetTickForward(1, System.Delegate.CreateDelegate(typeof(TickForwardShort), target, tick) as TickForwardShort);
       }
@@ -829,11 +829,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     }
     if (reset != null)
     {
-      if (isP4)
+      if (resetIsProperty)
       {
         SetResetForward(1, System.Delegate.CreateDelegate(typeof(ResetForwardProperty), target, reset) as ResetForwardProperty);
       }
-      else if (isP2)
+      else if (resetIsShort)
       {
         SetResetForward(1, System.Delegate.CreateDelegate(typeof(ResetForwardShort), target, reset) as ResetForwardShort);
       }
@@ -842,11 +842,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         SetResetForward(1, System.Delegate.CreateDelegate(typeof(ResetForward), target, reset) as ResetForward);
       }
     }
-    isS = false;
-    isP = false;
-    isP2 = false;
-    isP3 = false;
-    isP4 = false;
+    initIsShort = false;
+    tickIsShort = false;
+    resetIsShort = false;
+    tickIsProperty = false;
+    resetIsProperty = false;
     init = targetType.GetMethod("InitIdleAction", 
       System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, 
       null, 
@@ -873,7 +873,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (init == null || init.ReturnType != typeof(BehaveResult)) { init = null; }
-      isS = init != null;
+      initIsShort = init != null;
     }
     if (tick == null)
     {
@@ -883,7 +883,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (tick == null || tick.ReturnType != typeof(BehaveResult)) { tick = null; }
-      isP = tick != null;
+      tickIsShort = tick != null;
     }
     if (reset == null)
     {
@@ -893,7 +893,7 @@ public class BTSquadBehaveLibraryC1T2 : Tree
         new System.Type[] { typeof(Tree) },
         null);
       if (reset == null || reset.ReturnType != typeof(void)) { reset = null; }
-      isP2 = reset != null;
+      resetIsShort = reset != null;
     }
     prop = targetType.GetProperty("IdleAction", 
       System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, 
@@ -903,12 +903,12 @@ public class BTSquadBehaveLibraryC1T2 : Tree
       null);
     if (prop != null)
     {
-      if (tick == null) { tick = prop.GetGetMethod(); isP3 = true; }
-      if (reset == null) { reset = prop.GetSetMethod(); isP4 = true; }
+      if (tick == null) { tick = prop.GetGetMethod(); tickIsProperty = true; }
+      if (reset == null) { reset = prop.GetSetMethod(); resetIsProperty = true; }
     }
     if (init != null)
     {
-      if (isS)
+      if (initIsShort)
       {
         SetInitForward(22, System.Delegate.CreateDelegate(typeof(TickForwardShort), target, init) as TickForwardShort);
       }
@@ -919,11 +919,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     }
     if (tick != null)
     {
-      if (isP3)
+      if (tickIsProperty)
       {
         SetTickForward(22, System.Delegate.CreateDelegate(typeof(TickForwardProperty), target, tick) as TickForwardProperty);
       }
-      else if (isP)
+      else if (tickIsShort)
       {
         SetTickForward(22, System.Delegate.CreateDelegate(typeof(TickForwardShort), target, tick) as TickForwardShort);
       }
@@ -934,11 +934,11 @@ public class BTSquadBehaveLibraryC1T2 : Tree
     }
     if (reset != null)
     {
-      if (isP4)
+      if (resetIsProperty)
       {
         SetResetForward(22, System.Delegate.CreateDelegate(typeof(ResetForwardProperty), target, reset) as ResetForwardProperty);
       }
-      else if (isP2)
+      else if (resetIsShort)
       {
         SetResetForward(22, System.Delegate.CreateDelegate(typeof(ResetForwardShort), target, reset) as ResetForwardShort);
       }
