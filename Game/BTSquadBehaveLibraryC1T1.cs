@@ -1,6 +1,5 @@
 using System;
 using Behave.Runtime;
-using Math = System.Math;
 
 public class BTSquadBehaveLibraryC1T1 : Tree
 {
@@ -766,7 +765,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 			Type t = target.GetType();
 			System.Reflection.MethodInfo im, tm, rm;
 			System.Reflection.PropertyInfo pm;
-			bool tmp = false, tms = false, rms = false, tmg = false, rmg = false;
+			bool ims = false, tms = false, rms = false, tmg = false, rmg = false;
 			im = t.GetMethod("InitMoveToWaypointAction",
 				System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance |
 				System.Reflection.BindingFlags.InvokeMethod, null, new Type[]
@@ -810,10 +809,10 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 				{
 					im = null;
 				}
-				// tmp marks that the short signature was found, so the delegate is created as
+				// ims marks that the short signature was found, so the delegate is created as
 				// TickForwardShort. Creating it as TickForward against a one-parameter method
 				// would throw.
-				tmp = (im != null);
+				ims = (im != null);
 			}
 			if (tm == null)
 			{
@@ -861,7 +860,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 			}
 			if (im != null)
 			{
-				if (tmp)
+				if (ims)
 				{
 					SetInitForward(3,
 						(TickForwardShort) Delegate.CreateDelegate(typeof (TickForwardShort), target, im));
@@ -913,7 +912,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 			}
 			// Flags must be cleared between actions, otherwise a short-signature match for
 			// MoveToWaypoint would wrongly make later delegates be created as the short type.
-			tmp = false;
+			ims = false;
 			tms = false;
 			rms = false;
 			tmg = false;
@@ -961,7 +960,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 				{
 					im = null;
 				}
-				tmp = (im != null);
+				ims = (im != null);
 			}
 			if (tm == null)
 			{
@@ -1005,7 +1004,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 			}
 			if (im != null)
 			{
-				if (tmp)
+				if (ims)
 				{
 					SetInitForward(15,
 						(TickForwardShort) Delegate.CreateDelegate(typeof (TickForwardShort), target, im));
@@ -1055,7 +1054,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 					}
 				}
 			}
-			tmp = false;
+			ims = false;
 			tms = false;
 			rms = false;
 			tmg = false;
@@ -1103,7 +1102,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 				{
 					im = null;
 				}
-				tmp = (im != null);
+				ims = (im != null);
 			}
 			if (tm == null)
 			{
@@ -1147,7 +1146,7 @@ public class BTSquadBehaveLibraryC1T1 : Tree
 			}
 			if (im != null)
 			{
-				if (tmp)
+				if (ims)
 				{
 					SetInitForward(16,
 						(TickForwardShort) Delegate.CreateDelegate(typeof (TickForwardShort), target, im));
