@@ -182,15 +182,15 @@ public class BTSquadBehaveLibraryC0T2 : Tree
                 }
                 if (ATFSReportSuccess != null)
                 {
-                    BehaveResult rest = ATFSReportSuccess(sender);
+                    BehaveResult res = ATFSReportSuccess(sender);
                     activeID = -1;
-                    return rest;
+                    return res;
                 }
                 if (ATFPReportSuccess != null)
                 {
-                    BehaveResult resx = ATFPReportSuccess();
+                    BehaveResult res = ATFPReportSuccess();
                     activeID = -1;
-                    return resx;
+                    return res;
                 }
                 break;
             case 8:
@@ -218,28 +218,28 @@ public class BTSquadBehaveLibraryC0T2 : Tree
                 }
                 if (ATFSTargetAttack != null)
                 {
-                    BehaveResult rest = ATFSTargetAttack(sender);
+                    BehaveResult res = ATFSTargetAttack(sender);
                     activeID = -1;
-                    return rest;
+                    return res;
                 }
                 if (ATFPTargetAttack != null)
                 {
-                    BehaveResult resx = ATFPTargetAttack();
+                    BehaveResult res = ATFPTargetAttack();
                     activeID = -1;
-                    return resx;
+                    return res;
                 }
                 break;
             // IDs without forwards go straight to the agent.
             default : 
             { 
-                BehaveResult xres = agent.Tick(sender, init);
+                BehaveResult res = agent.Tick(sender, init);
                 activeID = -1;
-                return xres; 
+                return res; 
             } 
         }
-        BehaveResult res1 = agent.Tick(sender, init);
+        BehaveResult agentResult = agent.Tick(sender, init);
         activeID = -1;
-        return res1;
+        return agentResult;
     }
     
     /// <summary>
@@ -505,81 +505,81 @@ public class BTSquadBehaveLibraryC0T2 : Tree
             bool tickIsProperty = false;
             bool resetIsProperty = false;
             
-            System.Reflection.MethodInfo inita = targetType.GetMethod("InitReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
-            if (inita == null || inita.ReturnType != typeof(BehaveResult))
-                inita = null;
-            System.Reflection.MethodInfo ticka = targetType.GetMethod("TickReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
-            if (ticka == null || ticka.ReturnType != typeof(BehaveResult))
-                ticka = null;
-            System.Reflection.MethodInfo reseta = targetType.GetMethod("ResetReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
-            if (reseta == null || reseta.ReturnType != typeof(void))
-                reseta = null;
+            System.Reflection.MethodInfo initMethod = targetType.GetMethod("InitReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
+            if (initMethod == null || initMethod.ReturnType != typeof(BehaveResult))
+                initMethod = null;
+            System.Reflection.MethodInfo tickMethod = targetType.GetMethod("TickReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
+            if (tickMethod == null || tickMethod.ReturnType != typeof(BehaveResult))
+                tickMethod = null;
+            System.Reflection.MethodInfo resetMethod = targetType.GetMethod("ResetReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
+            if (resetMethod == null || resetMethod.ReturnType != typeof(void))
+                resetMethod = null;
             
-            if (inita == null)
+            if (initMethod == null)
             {
-                inita = targetType.GetMethod("InitReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-                if (inita == null || inita.ReturnType != typeof(BehaveResult))
-                    inita = null;
-                initIsShort = inita != null;
+                initMethod = targetType.GetMethod("InitReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+                if (initMethod == null || initMethod.ReturnType != typeof(BehaveResult))
+                    initMethod = null;
+                initIsShort = initMethod != null;
             }
-            if (ticka == null)
+            if (tickMethod == null)
             {
-                ticka = targetType.GetMethod("TickReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-                if (ticka == null || ticka.ReturnType != typeof(BehaveResult))
-                    ticka = null;
-                tickIsShort = ticka != null;
+                tickMethod = targetType.GetMethod("TickReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+                if (tickMethod == null || tickMethod.ReturnType != typeof(BehaveResult))
+                    tickMethod = null;
+                tickIsShort = tickMethod != null;
             }
-            if (reseta == null)
+            if (resetMethod == null)
             {
-                reseta = targetType.GetMethod("ResetReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-                if (reseta == null || reseta.ReturnType != typeof(void))
-                    reseta = null;
-                resetIsShort = reseta != null;
+                resetMethod = targetType.GetMethod("ResetReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+                if (resetMethod == null || resetMethod.ReturnType != typeof(void))
+                    resetMethod = null;
+                resetIsShort = resetMethod != null;
             }
             
             // Property lookup requires type BehaveResult and no index parameters. A property
             // without a setter yields a null setter, and that null still goes through the delegate
             // creation below.
-            System.Reflection.PropertyInfo pinfo15 = targetType.GetProperty("ReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, typeof(BehaveResult), new Type[] { }, null);
-             if (pinfo15 != null)
+            System.Reflection.PropertyInfo property = targetType.GetProperty("ReportSuccessAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, typeof(BehaveResult), new Type[] { }, null);
+             if (property != null)
              {
-                 if (ticka == null)
+                 if (tickMethod == null)
                  {
-                     ticka = pinfo15.GetGetMethod();
+                     tickMethod = property.GetGetMethod();
                      tickIsProperty = true;
                  }
-                 if (reseta == null)
+                 if (resetMethod == null)
                  {
-                     reseta = pinfo15.GetSetMethod();
+                     resetMethod = property.GetSetMethod();
                      resetIsProperty = true;
                  }
              }
             // The delegate type must match the signature that was found. Creating it with the
             // wrong delegate type makes Delegate.CreateDelegate throw.
-            if (inita != null)
+            if (initMethod != null)
             {
                 if (initIsShort)
-                    SetInitForward(4, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, inita));
+                    SetInitForward(4, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, initMethod));
                 else
-                    SetInitForward(4, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, inita));
+                    SetInitForward(4, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, initMethod));
             }
-            if (ticka != null)
+            if (tickMethod != null)
             {
                 if (tickIsProperty)
-                    SetTickForward(4, (TickForwardProperty)Delegate.CreateDelegate(typeof(TickForwardProperty), target, ticka));
+                    SetTickForward(4, (TickForwardProperty)Delegate.CreateDelegate(typeof(TickForwardProperty), target, tickMethod));
                 else if (tickIsShort)
-                    SetTickForward(4, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, ticka));
+                    SetTickForward(4, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, tickMethod));
                 else
-                    SetTickForward(4, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, ticka));
+                    SetTickForward(4, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, tickMethod));
             }
-            if (reseta != null)
+            if (resetMethod != null)
             {
                 if (resetIsProperty)
-                    SetResetForward(4, (ResetForwardProperty)Delegate.CreateDelegate(typeof(ResetForwardProperty), target, reseta));
+                    SetResetForward(4, (ResetForwardProperty)Delegate.CreateDelegate(typeof(ResetForwardProperty), target, resetMethod));
                 else if (resetIsShort)
-                    SetResetForward(4, (ResetForwardShort)Delegate.CreateDelegate(typeof(ResetForwardShort), target, reseta));
+                    SetResetForward(4, (ResetForwardShort)Delegate.CreateDelegate(typeof(ResetForwardShort), target, resetMethod));
                 else
-                    SetResetForward(4, (ResetForward)Delegate.CreateDelegate(typeof(ResetForward), target, reseta));
+                    SetResetForward(4, (ResetForward)Delegate.CreateDelegate(typeof(ResetForward), target, resetMethod));
             }
             // The short and property flags are cleared before ID 8 is looked up, so the result for
             // ID 4 cannot decide the delegate type for ID 8.
@@ -588,76 +588,76 @@ public class BTSquadBehaveLibraryC0T2 : Tree
             resetIsShort = false;
             tickIsProperty = false;
             resetIsProperty = false;
-            inita = targetType.GetMethod("InitTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
-            if (inita == null || inita.ReturnType != typeof(BehaveResult))
-                inita = null;
-            ticka = targetType.GetMethod("TickTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
-            if (ticka == null || ticka.ReturnType != typeof(BehaveResult))
-                ticka = null;
-            reseta = targetType.GetMethod("ResetTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
-            if (reseta == null || reseta.ReturnType != typeof(void))
-                reseta = null;
+            initMethod = targetType.GetMethod("InitTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
+            if (initMethod == null || initMethod.ReturnType != typeof(BehaveResult))
+                initMethod = null;
+            tickMethod = targetType.GetMethod("TickTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
+            if (tickMethod == null || tickMethod.ReturnType != typeof(BehaveResult))
+                tickMethod = null;
+            resetMethod = targetType.GetMethod("ResetTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
+            if (resetMethod == null || resetMethod.ReturnType != typeof(void))
+                resetMethod = null;
             
-            if (inita == null)
+            if (initMethod == null)
             {
-                inita = targetType.GetMethod("InitTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-                if (inita == null || inita.ReturnType != typeof(BehaveResult))
-                    inita = null;
-                initIsShort = inita != null;
+                initMethod = targetType.GetMethod("InitTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+                if (initMethod == null || initMethod.ReturnType != typeof(BehaveResult))
+                    initMethod = null;
+                initIsShort = initMethod != null;
             }
-            if (ticka == null)
+            if (tickMethod == null)
             {
-                ticka = targetType.GetMethod("TickTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-                if (ticka == null || ticka.ReturnType != typeof(BehaveResult))
-                    ticka = null;
-                tickIsShort = ticka != null;
+                tickMethod = targetType.GetMethod("TickTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+                if (tickMethod == null || tickMethod.ReturnType != typeof(BehaveResult))
+                    tickMethod = null;
+                tickIsShort = tickMethod != null;
             }
-            if (reseta == null)
+            if (resetMethod == null)
             {
-                reseta = targetType.GetMethod("ResetTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
-                if (reseta == null || reseta.ReturnType != typeof(void))
-                    reseta = null;
-                resetIsShort = reseta != null;
+                resetMethod = targetType.GetMethod("ResetTargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(Tree) }, null);
+                if (resetMethod == null || resetMethod.ReturnType != typeof(void))
+                    resetMethod = null;
+                resetIsShort = resetMethod != null;
             }
             
-            pinfo15 = targetType.GetProperty("TargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, typeof(BehaveResult), new Type[] { }, null);
-             if (pinfo15 != null)
+            property = targetType.GetProperty("TargetAttackAction", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.InvokeMethod, null, typeof(BehaveResult), new Type[] { }, null);
+             if (property != null)
              {
-                 if (ticka == null)
+                 if (tickMethod == null)
                  {
-                     ticka = pinfo15.GetGetMethod();
+                     tickMethod = property.GetGetMethod();
                      tickIsProperty = true;
                  }
-                 if (reseta == null)
+                 if (resetMethod == null)
                  {
-                     reseta = pinfo15.GetSetMethod();
+                     resetMethod = property.GetSetMethod();
                      resetIsProperty = true;
                  }
              }
-            if (inita != null)
+            if (initMethod != null)
             {
                 if (initIsShort)
-                    SetInitForward(8, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, inita));
+                    SetInitForward(8, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, initMethod));
                 else
-                    SetInitForward(8, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, inita));
+                    SetInitForward(8, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, initMethod));
             }
-            if (ticka != null)
+            if (tickMethod != null)
             {
                 if (tickIsProperty)
-                    SetTickForward(8, (TickForwardProperty)Delegate.CreateDelegate(typeof(TickForwardProperty), target, ticka));
+                    SetTickForward(8, (TickForwardProperty)Delegate.CreateDelegate(typeof(TickForwardProperty), target, tickMethod));
                 else if (tickIsShort)
-                    SetTickForward(8, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, ticka));
+                    SetTickForward(8, (TickForwardShort)Delegate.CreateDelegate(typeof(TickForwardShort), target, tickMethod));
                 else
-                    SetTickForward(8, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, ticka));
+                    SetTickForward(8, (TickForward)Delegate.CreateDelegate(typeof(TickForward), target, tickMethod));
             }
-            if (reseta != null)
+            if (resetMethod != null)
             {
                 if (resetIsProperty)
-                    SetResetForward(8, (ResetForwardProperty)Delegate.CreateDelegate(typeof(ResetForwardProperty), target, reseta));
+                    SetResetForward(8, (ResetForwardProperty)Delegate.CreateDelegate(typeof(ResetForwardProperty), target, resetMethod));
                 else if (resetIsShort)
-                    SetResetForward(8, (ResetForwardShort)Delegate.CreateDelegate(typeof(ResetForwardShort), target, reseta));
+                    SetResetForward(8, (ResetForwardShort)Delegate.CreateDelegate(typeof(ResetForwardShort), target, resetMethod));
                 else
-                    SetResetForward(8, (ResetForward)Delegate.CreateDelegate(typeof(ResetForward), target, reseta));
+                    SetResetForward(8, (ResetForward)Delegate.CreateDelegate(typeof(ResetForward), target, resetMethod));
             }
         }
     }
