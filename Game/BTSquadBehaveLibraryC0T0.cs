@@ -1679,20 +1679,20 @@ public class BTSquadBehaveLibraryC0T0 : Tree
     private BehaveResult Tick1(IAgent agent, Tree sender, object data)
     {
         rst1 = true;
-        BehaveResult __ret = sender.TickAgent(agent, 1, init1, sender, "", 0f, data);
+        BehaveResult result = sender.TickAgent(agent, 1, init1, sender, "", 0f, data);
         // The last ticked action is recorded on the sender, which is the tree being ticked at the
         // top level.
-        sender.LastTickedAction = Convert.ToInt32(1);
+        sender.LastTickedAction = 1;
         // Any result other than Running makes the next tick an init tick. A Running action is not
         // re-initialised on its following ticks.
-        init1 = !(__ret == BehaveResult.Running);
+        init1 = !(result == BehaveResult.Running);
        
-        if (__ret == BehaveResult.Success)
+        if (result == BehaveResult.Success)
         {
             Reset1(agent, sender, data);
             return BehaveResult.Success;
         }
-        if (__ret == BehaveResult.Failure)
+        if (result == BehaveResult.Failure)
         {
             Reset1(agent, sender, data);
             return BehaveResult.Failure;
@@ -1809,16 +1809,16 @@ public class BTSquadBehaveLibraryC0T0 : Tree
     private BehaveResult Tick3(IAgent agent, Tree sender, object data)
     {
         rst3 = true;
-        BehaveResult __ret = sender.TickAgent(agent, 2, init3, sender, "", 0f, data);
-        sender.LastTickedAction = Convert.ToInt32(2);
-        init3 = !(__ret == BehaveResult.Running);
+        BehaveResult result = sender.TickAgent(agent, 2, init3, sender, "", 0f, data);
+        sender.LastTickedAction = 2;
+        init3 = !(result == BehaveResult.Running);
        
-        if (__ret == BehaveResult.Success)
+        if (result == BehaveResult.Success)
         {
             Reset3(agent, sender, data);
             return BehaveResult.Success;
         }
-        if (__ret == BehaveResult.Failure)
+        if (result == BehaveResult.Failure)
         {
             Reset3(agent, sender, data);
             return BehaveResult.Failure;
@@ -1890,16 +1890,16 @@ public class BTSquadBehaveLibraryC0T0 : Tree
     private BehaveResult Tick5(IAgent agent, Tree sender, object data)
     {
         rst5 = true;
-        BehaveResult __ret = sender.TickAgent(agent, 4, init5, sender, "", 0f, data);
-        sender.LastTickedAction = Convert.ToInt32(4);
-        init5 = !(__ret == BehaveResult.Running);
+        BehaveResult result = sender.TickAgent(agent, 4, init5, sender, "", 0f, data);
+        sender.LastTickedAction = 4;
+        init5 = !(result == BehaveResult.Running);
        
-        if (__ret == BehaveResult.Success)
+        if (result == BehaveResult.Success)
         {
             Reset5(agent, sender, data);
             return BehaveResult.Success;
         }
-        if (__ret == BehaveResult.Failure)
+        if (result == BehaveResult.Failure)
         {
             Reset5(agent, sender, data);
             return BehaveResult.Failure;
@@ -1928,16 +1928,16 @@ public class BTSquadBehaveLibraryC0T0 : Tree
     private BehaveResult Tick6(IAgent agent, Tree sender, object data)
     {
         rst6 = true;
-        BehaveResult __ret = sender.TickAgent(agent, 5, init6, sender, "", 0f, data);
-        sender.LastTickedAction = Convert.ToInt32(5);
-        init6 = !(__ret == BehaveResult.Running);
+        BehaveResult result = sender.TickAgent(agent, 5, init6, sender, "", 0f, data);
+        sender.LastTickedAction = 5;
+        init6 = !(result == BehaveResult.Running);
        
-        if (__ret == BehaveResult.Success)
+        if (result == BehaveResult.Success)
         {
             Reset6(agent, sender, data);
             return BehaveResult.Success;
         }
-        if (__ret == BehaveResult.Failure)
+        if (result == BehaveResult.Failure)
         {
             Reset6(agent, sender, data);
             return BehaveResult.Failure;
