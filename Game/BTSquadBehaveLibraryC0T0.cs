@@ -1068,17 +1068,17 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             bool resetIsShort = false;
             bool tickIsProperty = false;
             bool resetIsProperty = false;
-            initMethod = tType.GetMethod("InitMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            initMethod = tType.GetMethod("InitMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             // Overloads with a matching signature but the wrong return type are discarded. Without
             // this, Delegate.CreateDelegate would throw further down.
             if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                 initMethod = null;
             
-            tickMethod = tType.GetMethod("TickMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            tickMethod = tType.GetMethod("TickMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                 tickMethod = null;
             
-            resetMethod = tType.GetMethod("ResetMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            resetMethod = tType.GetMethod("ResetMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                 resetMethod = null;
             
@@ -1087,7 +1087,7 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             // exist, the full form wins.
             if (initMethod == null)
             {
-                initMethod = tType.GetMethod("InitMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                initMethod = tType.GetMethod("InitMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                     initMethod = null;
                 useInitShort = (initMethod != null);
@@ -1095,7 +1095,7 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (tickMethod == null)
             {
-                tickMethod = tType.GetMethod("TickMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                tickMethod = tType.GetMethod("TickMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                     tickMethod = null;
                 tickIsShort = (tickMethod != null);
@@ -1103,7 +1103,7 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (resetMethod == null)
             {
-                resetMethod = tType.GetMethod("ResetMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                resetMethod = tType.GetMethod("ResetMoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                     resetMethod = null;
                 resetIsShort = (resetMethod != null);
@@ -1111,7 +1111,7 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             // The property view is used only for tick and reset slots that no method filled. Its
             // getter becomes the tick forward and its setter the reset forward.
-            propertyView = tType.GetProperty("MoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, typeof(BehaveResult), new Type[] { }, (System.Reflection.ParameterModifier[])null);
+            propertyView = tType.GetProperty("MoveToWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, typeof(BehaveResult), new Type[] { }, null);
             if (propertyView != null)
             {
                 if (tickMethod == null)
@@ -1164,22 +1164,22 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             resetIsShort = false;
             tickIsProperty = false;
             resetIsProperty = false;
-            initMethod = tType.GetMethod("InitIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            initMethod = tType.GetMethod("InitIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                 initMethod = null;
             
-            tickMethod = tType.GetMethod("TickIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            tickMethod = tType.GetMethod("TickIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                 tickMethod = null;
             
-            resetMethod = tType.GetMethod("ResetIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            resetMethod = tType.GetMethod("ResetIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                 resetMethod = null;
             
             
             if (initMethod == null)
             {
-                initMethod = tType.GetMethod("InitIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                initMethod = tType.GetMethod("InitIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                     initMethod = null;
                 useInitShort = (initMethod != null);
@@ -1187,7 +1187,7 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (tickMethod == null)
             {
-                tickMethod = tType.GetMethod("TickIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                tickMethod = tType.GetMethod("TickIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                     tickMethod = null;
                 tickIsShort = (tickMethod != null);
@@ -1195,13 +1195,13 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (resetMethod == null)
             {
-                resetMethod = tType.GetMethod("ResetIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                resetMethod = tType.GetMethod("ResetIsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                     resetMethod = null;
                 resetIsShort = (resetMethod != null);
             }
             
-            propertyView = tType.GetProperty("IsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, typeof(BehaveResult), new Type[] { }, (System.Reflection.ParameterModifier[])null);
+            propertyView = tType.GetProperty("IsEnemyNearbyAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, typeof(BehaveResult), new Type[] { }, null);
             if (propertyView != null)
             {
                 if (tickMethod == null)
@@ -1248,22 +1248,22 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             resetIsShort = false;
             tickIsProperty = false;
             resetIsProperty = false;
-            initMethod = tType.GetMethod("InitUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            initMethod = tType.GetMethod("InitUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                 initMethod = null;
             
-            tickMethod = tType.GetMethod("TickUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            tickMethod = tType.GetMethod("TickUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                 tickMethod = null;
             
-            resetMethod = tType.GetMethod("ResetUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            resetMethod = tType.GetMethod("ResetUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                 resetMethod = null;
             
             
             if (initMethod == null)
             {
-                initMethod = tType.GetMethod("InitUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                initMethod = tType.GetMethod("InitUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                     initMethod = null;
                 useInitShort = (initMethod != null);
@@ -1271,7 +1271,7 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (tickMethod == null)
             {
-                tickMethod = tType.GetMethod("TickUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                tickMethod = tType.GetMethod("TickUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                     tickMethod = null;
                 tickIsShort = (tickMethod != null);
@@ -1279,13 +1279,13 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (resetMethod == null)
             {
-                resetMethod = tType.GetMethod("ResetUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                resetMethod = tType.GetMethod("ResetUpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                     resetMethod = null;
                 resetIsShort = (resetMethod != null);
             }
             
-            propertyView = tType.GetProperty("UpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, typeof(BehaveResult), new Type[] { }, (System.Reflection.ParameterModifier[])null);
+            propertyView = tType.GetProperty("UpdateWaypointAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, typeof(BehaveResult), new Type[] { }, null);
             if (propertyView != null)
             {
                 if (tickMethod == null)
@@ -1332,22 +1332,22 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             resetIsShort = false;
             tickIsProperty = false;
             resetIsProperty = false;
-            initMethod = tType.GetMethod("InitReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            initMethod = tType.GetMethod("InitReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                 initMethod = null;
             
-            tickMethod = tType.GetMethod("TickReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            tickMethod = tType.GetMethod("TickReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                 tickMethod = null;
             
-            resetMethod = tType.GetMethod("ResetReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            resetMethod = tType.GetMethod("ResetReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                 resetMethod = null;
             
             
             if (initMethod == null)
             {
-                initMethod = tType.GetMethod("InitReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                initMethod = tType.GetMethod("InitReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                     initMethod = null;
                 useInitShort = (initMethod != null);
@@ -1355,7 +1355,7 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (tickMethod == null)
             {
-                tickMethod = tType.GetMethod("TickReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                tickMethod = tType.GetMethod("TickReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                     tickMethod = null;
                 tickIsShort = (tickMethod != null);
@@ -1363,13 +1363,13 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (resetMethod == null)
             {
-                resetMethod = tType.GetMethod("ResetReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                resetMethod = tType.GetMethod("ResetReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                     resetMethod = null;
                 resetIsShort = (resetMethod != null);
             }
             
-            propertyView = tType.GetProperty("ReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, typeof(BehaveResult), new Type[] { }, (System.Reflection.ParameterModifier[])null);
+            propertyView = tType.GetProperty("ReportSuccessAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, typeof(BehaveResult), new Type[] { }, null);
             if (propertyView != null)
             {
                 if (tickMethod == null)
@@ -1416,22 +1416,22 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             resetIsShort = false;
             tickIsProperty = false;
             resetIsProperty = false;
-            initMethod = tType.GetMethod("InitGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            initMethod = tType.GetMethod("InitGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                 initMethod = null;
             
-            tickMethod = tType.GetMethod("TickGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            tickMethod = tType.GetMethod("TickGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                 tickMethod = null;
             
-            resetMethod = tType.GetMethod("ResetGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, (System.Reflection.ParameterModifier[])null);
+            resetMethod = tType.GetMethod("ResetGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object) }, null);
             if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                 resetMethod = null;
             
             
             if (initMethod == null)
             {
-                initMethod = tType.GetMethod("InitGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                initMethod = tType.GetMethod("InitGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (initMethod != null && initMethod.ReturnType != typeof(BehaveResult))
                     initMethod = null;
                 useInitShort = (initMethod != null);
@@ -1439,7 +1439,7 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (tickMethod == null)
             {
-                tickMethod = tType.GetMethod("TickGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                tickMethod = tType.GetMethod("TickGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (tickMethod != null && tickMethod.ReturnType != typeof(BehaveResult))
                     tickMethod = null;
                 tickIsShort = (tickMethod != null);
@@ -1447,13 +1447,13 @@ public class BTSquadBehaveLibraryC0T0 : Tree
             
             if (resetMethod == null)
             {
-                resetMethod = tType.GetMethod("ResetGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, new Type[] { typeof(Tree) }, (System.Reflection.ParameterModifier[])null);
+                resetMethod = tType.GetMethod("ResetGeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, new Type[] { typeof(Tree) }, null);
                 if (resetMethod != null && resetMethod.ReturnType != typeof(void))
                     resetMethod = null;
                 resetIsShort = (resetMethod != null);
             }
             
-            propertyView = tType.GetProperty("GeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, (System.Reflection.Binder)null, typeof(BehaveResult), new Type[] { }, (System.Reflection.ParameterModifier[])null);
+            propertyView = tType.GetProperty("GeneralAttackAction", System.Reflection.BindingFlags.InvokeMethod | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public, null, typeof(BehaveResult), new Type[] { }, null);
             if (propertyView != null)
             {
                 if (tickMethod == null)

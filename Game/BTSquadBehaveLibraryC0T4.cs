@@ -339,15 +339,15 @@ public class BTSquadBehaveLibraryC0T4 : Tree {
 		MethodInfo Tick;
 		MethodInfo Reset;
 		// Find methods that match the long signature
-		Initiate = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, (ParameterModifier[]) null);
+		Initiate = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, null);
 		if (Initiate == null || Initiate.ReturnType != typeof(BehaveResult)) {
 			Initiate = null;
 		}
-		Tick = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, (ParameterModifier[]) null);
+		Tick = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, null);
 		if (Tick == null || Tick.ReturnType != typeof(BehaveResult)) {
 			Tick = null;
 		}
-		Reset = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, (ParameterModifier[]) null);
+		Reset = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, null);
 		// Reset methods must return void. Init and tick methods must return BehaveResult.
 		if (Reset == null || Reset.ReturnType != typeof(void)) {
 			Reset = null;
@@ -359,7 +359,7 @@ public class BTSquadBehaveLibraryC0T4 : Tree {
 		bool tickIsShort = false;
 		// Fall back to methods with the short signature
 		if (Initiate == null) {
-			Initiate = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, new Type[] {typeof(Tree)}, (ParameterModifier[]) null);
+			Initiate = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree)}, null);
 			if (Initiate == null || Initiate.ReturnType != typeof(BehaveResult)) {
 				Initiate = null;
 			}
@@ -368,21 +368,21 @@ public class BTSquadBehaveLibraryC0T4 : Tree {
 			initIsShort = Initiate != null;
 		}
 		if (Tick == null) {
-			Tick = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, new Type[] {typeof(Tree)}, (ParameterModifier[]) null);
+			Tick = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree)}, null);
 			if (Tick == null || Tick.ReturnType != typeof(BehaveResult)) {
 				Tick = null;
 			}
 			tickIsShort = Tick != null;
 		}
 		if (Reset == null) {
-			Reset = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, new Type[] {typeof(Tree)}, (ParameterModifier[]) null);
+			Reset = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree)}, null);
 			if (Reset == null || Reset.ReturnType != typeof(void)) {
 				Reset = null;
 			}
 			resetIsShort = Reset != null;
 		}
 		// Fetch property, use it where methods are missing
-		PropertyInfo property = type.GetProperty("MoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, (Binder) null, typeof(BehaveResult), new Type[] {}, (ParameterModifier[]) null);
+		PropertyInfo property = type.GetProperty("MoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, typeof(BehaveResult), new Type[] {}, null);
 		if (property != null) {
 			if (Tick == null) {
 				Tick = property.GetGetMethod();

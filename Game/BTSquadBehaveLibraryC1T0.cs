@@ -340,7 +340,7 @@ public class BTSquadBehaveLibraryC1T0 : Behave.Runtime.Tree {
             // agent.Tick and agent.Reset until they are registered by hand.
             if(reflectAgent)
              {
-                this.ReflectForwards((object)agent);
+                this.ReflectForwards(agent);
                 return;
             }
             return;

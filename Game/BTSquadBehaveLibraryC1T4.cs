@@ -36,7 +36,7 @@ public class BTSquadBehaveLibraryC1T4 : Behave.Runtime.Tree
 		base.Init(agent);
 		if (reflectAgent)
 		{
-			this.ReflectForwards((object)agent);
+			this.ReflectForwards(agent);
 		}
 	}
 	internal BTSquadBehaveLibraryC1T4(Behave.Runtime.IAgent agent)
