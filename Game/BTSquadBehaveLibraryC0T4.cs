@@ -335,22 +335,22 @@ public class BTSquadBehaveLibraryC0T4 : Tree {
 		}
 		Type type = target.GetType();
 		// Get default types
-		MethodInfo Initiate;
-		MethodInfo Tick;
-		MethodInfo Reset;
+		MethodInfo initMethod;
+		MethodInfo tickMethod;
+		MethodInfo resetMethod;
 		// Find methods that match the long signature
-		Initiate = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, null);
-		if (Initiate == null || Initiate.ReturnType != typeof(BehaveResult)) {
-			Initiate = null;
+		initMethod = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, null);
+		if (initMethod == null || initMethod.ReturnType != typeof(BehaveResult)) {
+			initMethod = null;
 		}
-		Tick = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, null);
-		if (Tick == null || Tick.ReturnType != typeof(BehaveResult)) {
-			Tick = null;
+		tickMethod = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, null);
+		if (tickMethod == null || tickMethod.ReturnType != typeof(BehaveResult)) {
+			tickMethod = null;
 		}
-		Reset = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, null);
+		resetMethod = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree), typeof(string), typeof(float), typeof(IAgent), typeof(object)}, null);
 		// Reset methods must return void. Init and tick methods must return BehaveResult.
-		if (Reset == null || Reset.ReturnType != typeof(void)) {
-			Reset = null;
+		if (resetMethod == null || resetMethod.ReturnType != typeof(void)) {
+			resetMethod = null;
 		}
 		bool initIsShort = false;
 		bool tickIsProperty = false;
@@ -358,72 +358,72 @@ public class BTSquadBehaveLibraryC0T4 : Tree {
 		bool resetIsShort = false;
 		bool tickIsShort = false;
 		// Fall back to methods with the short signature
-		if (Initiate == null) {
-			Initiate = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree)}, null);
-			if (Initiate == null || Initiate.ReturnType != typeof(BehaveResult)) {
-				Initiate = null;
+		if (initMethod == null) {
+			initMethod = type.GetMethod("InitMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree)}, null);
+			if (initMethod == null || initMethod.ReturnType != typeof(BehaveResult)) {
+				initMethod = null;
 			}
 			// initIsShort records that the short init form was found. If it stays false, a non-null
-			// Initiate is the long form.
-			initIsShort = Initiate != null;
+			// initMethod is the long form.
+			initIsShort = initMethod != null;
 		}
-		if (Tick == null) {
-			Tick = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree)}, null);
-			if (Tick == null || Tick.ReturnType != typeof(BehaveResult)) {
-				Tick = null;
+		if (tickMethod == null) {
+			tickMethod = type.GetMethod("TickMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree)}, null);
+			if (tickMethod == null || tickMethod.ReturnType != typeof(BehaveResult)) {
+				tickMethod = null;
 			}
-			tickIsShort = Tick != null;
+			tickIsShort = tickMethod != null;
 		}
-		if (Reset == null) {
-			Reset = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree)}, null);
-			if (Reset == null || Reset.ReturnType != typeof(void)) {
-				Reset = null;
+		if (resetMethod == null) {
+			resetMethod = type.GetMethod("ResetMoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, new Type[] {typeof(Tree)}, null);
+			if (resetMethod == null || resetMethod.ReturnType != typeof(void)) {
+				resetMethod = null;
 			}
-			resetIsShort = Reset != null;
+			resetIsShort = resetMethod != null;
 		}
 		// Fetch property, use it where methods are missing
 		PropertyInfo property = type.GetProperty("MoveToWaypointAction", BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod, null, typeof(BehaveResult), new Type[] {}, null);
 		if (property != null) {
-			if (Tick == null) {
-				Tick = property.GetGetMethod();
+			if (tickMethod == null) {
+				tickMethod = property.GetGetMethod();
 				tickIsProperty = true;
 			}
-			if (Reset == null) {
-				Reset = property.GetSetMethod();
+			if (resetMethod == null) {
+				resetMethod = property.GetSetMethod();
 				resetIsProperty = true;
 			}
 		}
 		// Register Methods
-		if (Initiate != null) {
+		if (initMethod != null) {
 			if (initIsShort) {
-				SetInitForward(3, (TickForwardShort) Delegate.CreateDelegate(typeof(TickForwardShort), target, Initiate));
+				SetInitForward(3, (TickForwardShort) Delegate.CreateDelegate(typeof(TickForwardShort), target, initMethod));
 			}
 			else {
-				SetInitForward(3, (TickForward) Delegate.CreateDelegate(typeof(TickForward), target, Initiate));
+				SetInitForward(3, (TickForward) Delegate.CreateDelegate(typeof(TickForward), target, initMethod));
 			}
 		}
 		// The property check is made first because tickIsProperty is set only after both method
 		// forms were missing.
-		if (Tick != null) {
+		if (tickMethod != null) {
 			if (tickIsProperty) {
-				SetTickForward(3, (TickForwardProperty) Delegate.CreateDelegate(typeof(TickForwardProperty), target, Tick));	
+				SetTickForward(3, (TickForwardProperty) Delegate.CreateDelegate(typeof(TickForwardProperty), target, tickMethod));	
 			}
 			else if (tickIsShort) {
-				SetTickForward(3, (TickForwardShort) Delegate.CreateDelegate(typeof(TickForwardShort), target, Tick));
+				SetTickForward(3, (TickForwardShort) Delegate.CreateDelegate(typeof(TickForwardShort), target, tickMethod));
 			}
 			else {
-				SetTickForward(3, (TickForward) Delegate.CreateDelegate(typeof(TickForward), target, Tick));
+				SetTickForward(3, (TickForward) Delegate.CreateDelegate(typeof(TickForward), target, tickMethod));
 			}
 		}
-		if (Reset != null) {
+		if (resetMethod != null) {
 			if (resetIsProperty) {
-				SetResetForward(3, (ResetForwardProperty) Delegate.CreateDelegate(typeof(ResetForwardProperty), target, Reset));
+				SetResetForward(3, (ResetForwardProperty) Delegate.CreateDelegate(typeof(ResetForwardProperty), target, resetMethod));
 			}
 			else if (resetIsShort) {
-				SetResetForward(3, (ResetForwardShort) Delegate.CreateDelegate(typeof(ResetForwardShort), target, Reset));
+				SetResetForward(3, (ResetForwardShort) Delegate.CreateDelegate(typeof(ResetForwardShort), target, resetMethod));
 			}
 			else {
-				SetResetForward(3, (ResetForward) Delegate.CreateDelegate(typeof(ResetForward), target, Reset));
+				SetResetForward(3, (ResetForward) Delegate.CreateDelegate(typeof(ResetForward), target, resetMethod));
 			}
 		}
 	}
