@@ -10,7 +10,7 @@ public class SimpleEnemyAI : MonoBehaviour
 	public bool move = true;
 	
 	private Vector3 moveDirection = Vector3.zero;
-	private float circularMoveN;
+	private float circularMoveAngle;
 	
 	public virtual bool  IsMoving (){return (moveDirection.x!=0)||(moveDirection.z!=0);}
 
@@ -19,14 +19,14 @@ public class SimpleEnemyAI : MonoBehaviour
 		if (controller.isGrounded) {
 			// The angle rises 0.1 radian per physics step and wraps by 2π, so one lap takes about
 			// 63 steps.
-			if(circularMoveN<=Mathf.PI*2.0f) circularMoveN+=0.1f;
-			else circularMoveN-=Mathf.PI*2.0f;
+			if(circularMoveAngle<=Mathf.PI*2.0f) circularMoveAngle+=0.1f;
+			else circularMoveAngle-=Mathf.PI*2.0f;
 			
 			if(move)
 			{
 				// Direction traces a circle of circularMovementRadius, then speed scales it;
 				// radius 3 at speed 6 gives 18 units per second.
-				moveDirection = new Vector3(Mathf.Cos(circularMoveN)*circularMovementRadius, 0, Mathf.Sin(circularMoveN)*circularMovementRadius);
+				moveDirection = new Vector3(Mathf.Cos(circularMoveAngle)*circularMovementRadius, 0, Mathf.Sin(circularMoveAngle)*circularMovementRadius);
 			
 				moveDirection = transform.TransformDirection(moveDirection);
 				moveDirection *= speed;
